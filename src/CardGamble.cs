@@ -339,7 +339,7 @@ public class CardGamble : MonoBehaviour
 		youWin.transform.localPosition = winPosition;
 		iTween.ScaleTo(youWin.gameObject, new Hashtable
 		{
-			{ "amount", new Vector3(1f, 1f, 1f) },
+			{ "scale", new Vector3(1f, 1f, 1f) },
 			{ "time", 0.7f },
 			{ "easeType", "easeOutElastic" }
 		});

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class Player
+{
+	public float lastWin;
+
+	public float currentCash;
+}

@@ -1,0 +1,13 @@
+// Stand-in for Unity's Mathf: no engine runs here.
+using System;
+
+namespace UnityEngine
+{
+	public static class Mathf
+	{
+		public static int RoundToInt(float value)
+		{
+			return (int)Math.Round(value);
+		}
+	}
+}
