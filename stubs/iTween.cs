@@ -7,10 +7,7 @@ public class iTween
 {
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
-		if (args.ContainsKey("scale"))
-		{
-			target.transform.localScale = (Vector3)args["scale"];
-		}
+		target.transform.localScale = (Vector3)args["scale"];
 	}
 
 	public static void MoveBy(GameObject target, Hashtable args)
