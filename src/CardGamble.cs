@@ -384,7 +384,8 @@ public class CardGamble : MonoBehaviour
 	public virtual void TakeWin()
 	{
 		Camera.main.depth = 0f;
-		gameManager.player.currentCash += gameManager.player.lastWin;
+		// A win still counting up is paid in full: amountWon is its total.
+		gameManager.player.currentCash += Mathf.Max(gameManager.player.lastWin, amountWon);
 		gameManager.AdjustGold(0f);
 		// Keeps the previous bet when the cash covers it.
 		if (!(gameManager.prevBet > gameManager.player.currentCash))

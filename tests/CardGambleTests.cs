@@ -128,4 +128,17 @@ public class CardGambleTests
 		Assert.Equal(100f, gameManager.player.lastWin);
 		Assert.Equal(1, PlayerPrefs.GetInt("CardAmount"));
 	}
+
+	[Fact]
+	public void TakeWinDuringTheCountUpPaysTheWholeWin()
+	{
+		GameManager gameManager = Open(50f, 1000f, 10f, 0);
+		Round().redButton.Click();
+		for (int frame = 0; frame < 500 && gameManager.player.lastWin == 50f; frame++)
+		{
+			Engine.Update(0.02f);
+		}
+		Scene.Touch("take");
+		Assert.Equal(1100f, gameManager.player.currentCash);
+	}
 }

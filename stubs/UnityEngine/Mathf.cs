@@ -9,5 +9,10 @@ namespace UnityEngine
 		{
 			return (int)Math.Round(value);
 		}
+
+		public static float Max(float a, float b)
+		{
+			return Math.Max(a, b);
+		}
 	}
 }
