@@ -22,6 +22,17 @@ public class CardGambleTests
 		return gameManager;
 	}
 
+	public virtual GameManager CountingUp()
+	{
+		GameManager gameManager = Open(50f, 1000f, 10f, 0);
+		Round().redButton.Click();
+		for (int frame = 0; frame < 500 && gameManager.player.lastWin == 50f; frame++)
+		{
+			Engine.Update(0.02f);
+		}
+		return gameManager;
+	}
+
 	public virtual CardGamble Round()
 	{
 		GameObject round = GameObject.Find("CardGamble(Clone)");
@@ -117,12 +128,7 @@ public class CardGambleTests
 	[Fact]
 	public void BetButtonsRefuseTouchesWhileTheWinCountsUp()
 	{
-		GameManager gameManager = Open(50f, 1000f, 10f, 0);
-		Round().redButton.Click();
-		for (int frame = 0; frame < 500 && gameManager.player.lastWin == 50f; frame++)
-		{
-			Engine.Update(0.02f);
-		}
+		GameManager gameManager = CountingUp();
 		Assert.InRange(gameManager.player.lastWin, 51f, 99f);
 		Scene.Touch("red");
 		Assert.Equal(100f, gameManager.player.lastWin);
@@ -132,12 +138,7 @@ public class CardGambleTests
 	[Fact]
 	public void TakeWinDuringTheCountUpPaysTheWholeWin()
 	{
-		GameManager gameManager = Open(50f, 1000f, 10f, 0);
-		Round().redButton.Click();
-		for (int frame = 0; frame < 500 && gameManager.player.lastWin == 50f; frame++)
-		{
-			Engine.Update(0.02f);
-		}
+		GameManager gameManager = CountingUp();
 		Scene.Touch("take");
 		Assert.Equal(1100f, gameManager.player.currentCash);
 	}
