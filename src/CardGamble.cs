@@ -79,7 +79,7 @@ public class CardGamble : MonoBehaviour
 				Debug.Log(PlayerPrefs.GetString("Card" + cardIndex));
 				Transform card = ((GameObject)UnityEngine.Object.Instantiate(cardPrefab, Vector3.zero, Quaternion.identity)).transform;
 				card.parent = cardsParent;
-				((tk2dBaseSprite)(tk2dSprite)card.GetComponent(typeof(tk2dSprite))).SetSprite(PlayerPrefs.GetString("Card" + cardIndex));
+				((tk2dSprite)card.GetComponent(typeof(tk2dSprite))).SetSprite(PlayerPrefs.GetString("Card" + cardIndex));
 				// Slot 1 sits at x = 90 and each slot adds 120, so slot 9 is at x = 1050.
 				card.localPosition = new Vector3(-30 + slot * 120, 0f, 0f);
 				card.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -102,19 +102,19 @@ public class CardGamble : MonoBehaviour
 			int cardNumber = i;
 			if (cardNumber == 1)
 			{
-				((tk2dBaseSprite)(tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_diamonds");
+				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_diamonds");
 			}
 			else if (cardNumber == 2)
 			{
-				((tk2dBaseSprite)(tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_clubs");
+				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_clubs");
 			}
 			else if (cardNumber == 3)
 			{
-				((tk2dBaseSprite)(tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_hearts");
+				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_hearts");
 			}
 			else if (cardNumber == 4)
 			{
-				((tk2dBaseSprite)(tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_spades");
+				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_spades");
 			}
 			defaultCard.localPosition = new Vector3(-30 + i * 120, 0f, 0f);
 			defaultCard.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -145,11 +145,11 @@ public class CardGamble : MonoBehaviour
 				// Values of 100 and above show no decimals. Smaller values show two decimals.
 				if (!(gameManager.player.lastWin < 100f))
 				{
-					((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
+					((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
 				}
 				else
 				{
-					((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
+					((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
 				}
 				yield return new WaitForSeconds(0.01f);
 			}
@@ -157,36 +157,36 @@ public class CardGamble : MonoBehaviour
 			gameManager.player.lastWin = gold;
 			if (!(gameManager.player.lastWin < 100f))
 			{
-				((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
+				((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
 			}
 			else
 			{
-				((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
+				((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
 			}
 		}
 		else if (!(gameManager.player.lastWin < 100f))
 		{
-			((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
+			((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n0");
 		}
 		else
 		{
-			((tk2dTextMesh)(object)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
+			((tk2dTextMesh)winCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = gameManager.player.lastWin.ToString("n2");
 		}
 		if (!(2f * gameManager.player.lastWin < 100f))
 		{
-			((tk2dTextMesh)(object)doubleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (2f * gameManager.player.lastWin).ToString("n0");
+			((tk2dTextMesh)doubleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (2f * gameManager.player.lastWin).ToString("n0");
 		}
 		else
 		{
-			((tk2dTextMesh)(object)doubleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (2f * gameManager.player.lastWin).ToString("n2");
+			((tk2dTextMesh)doubleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (2f * gameManager.player.lastWin).ToString("n2");
 		}
 		if (!(4f * gameManager.player.lastWin < 100f))
 		{
-			((tk2dTextMesh)(object)quadrupleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (4f * gameManager.player.lastWin).ToString("n0");
+			((tk2dTextMesh)quadrupleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (4f * gameManager.player.lastWin).ToString("n0");
 		}
 		else
 		{
-			((tk2dTextMesh)(object)quadrupleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (4f * gameManager.player.lastWin).ToString("n2");
+			((tk2dTextMesh)quadrupleCreditsLabel.GetComponent(typeof(tk2dTextMesh))).text = (4f * gameManager.player.lastWin).ToString("n2");
 		}
 		ToggleButtons(true);
 	}
@@ -216,7 +216,7 @@ public class CardGamble : MonoBehaviour
 	public virtual IEnumerator BetOnColor(tk2dUIItem uiitem)
 	{
 		ToggleButtons(false);
-		if ((bool)(UnityEngine.Object)youWin)
+		if (youWin)
 		{
 			youWin.localScale = new Vector3(0.75f, 0.75f, 1f);
 			youWin.gameObject.SetActive(false);
@@ -247,7 +247,7 @@ public class CardGamble : MonoBehaviour
 	public virtual IEnumerator BetOnSuit(tk2dUIItem uiitem)
 	{
 		ToggleButtons(false);
-		if ((bool)(UnityEngine.Object)youWin)
+		if (youWin)
 		{
 			youWin.localScale = new Vector3(0.75f, 0.75f, 1f);
 			youWin.gameObject.SetActive(false);
@@ -279,7 +279,7 @@ public class CardGamble : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator GenerateRandomCard()
 	{
-		if ((bool)(UnityEngine.Object)flipCardSFX && PlayerPrefsX.GetBool("Sound"))
+		if (flipCardSFX && PlayerPrefsX.GetBool("Sound"))
 		{
 			AudioSource.PlayClipAtPoint(flipCardSFX, Camera.main.transform.position);
 		}
@@ -306,7 +306,7 @@ public class CardGamble : MonoBehaviour
 		{
 			cardDrawn.suit = (string)redSuits[UnityEngine.Random.Range(0, redSuits.length)];
 		}
-		((tk2dBaseSprite)(tk2dSprite)trInstance.GetComponent(typeof(tk2dSprite))).SetSprite("ace_" + cardDrawn.suit);
+		((tk2dSprite)trInstance.GetComponent(typeof(tk2dSprite))).SetSprite("ace_" + cardDrawn.suit);
 		iTween.ScaleTo(trInstance.gameObject, new Hashtable { { "scale", new Vector3(1f, 1f, 1f) }, { "time", 0.3f }, { "easetype", "linear" } });
 		iTween.MoveBy(trInstance.gameObject, new Hashtable { { "amount", new Vector3(-20f, -20f, 0f) }, { "time", 0.3f }, { "easetype", "linear" } });
 		yield return new WaitForSeconds(1f);
@@ -329,7 +329,7 @@ public class CardGamble : MonoBehaviour
 	public virtual IEnumerator Win()
 	{
 		youWin.gameObject.SetActive(true);
-		if ((bool)(UnityEngine.Object)successSFX && PlayerPrefsX.GetBool("Sound"))
+		if (successSFX && PlayerPrefsX.GetBool("Sound"))
 		{
 			AudioSource.PlayClipAtPoint(successSFX, Camera.main.transform.position);
 		}
@@ -356,7 +356,7 @@ public class CardGamble : MonoBehaviour
 	{
 		// After a loss this waits for the lose animation and then takes the (now zero) win itself.
 		lost = true;
-		if ((bool)(UnityEngine.Object)youWin)
+		if (youWin)
 		{
 			youWin.gameObject.SetActive(false);
 		}
