@@ -99,20 +99,19 @@ public class CardGamble : MonoBehaviour
 		{
 			Transform defaultCard = ((GameObject)UnityEngine.Object.Instantiate(cardPrefab, Vector3.zero, Quaternion.identity)).transform;
 			defaultCard.parent = cardsParent;
-			int cardNumber = i;
-			if (cardNumber == 1)
+			if (i == 1)
 			{
 				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_diamonds");
 			}
-			else if (cardNumber == 2)
+			else if (i == 2)
 			{
 				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_clubs");
 			}
-			else if (cardNumber == 3)
+			else if (i == 3)
 			{
 				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_hearts");
 			}
-			else if (cardNumber == 4)
+			else if (i == 4)
 			{
 				((tk2dSprite)defaultCard.GetComponent(typeof(tk2dSprite))).SetSprite("ace_spades");
 			}
@@ -283,10 +282,9 @@ public class CardGamble : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(flipCardSFX, Camera.main.transform.position);
 		}
-		Transform trInstance = null;
-		trInstance = ((GameObject)UnityEngine.Object.Instantiate(cardPrefab, Vector3.zero, Quaternion.identity)).transform;
+		Transform trInstance = ((GameObject)UnityEngine.Object.Instantiate(cardPrefab, Vector3.zero, Quaternion.identity)).transform;
 		trInstance.parent = gameObject.transform;
-		trInstance.transform.localPosition = new Vector3(-264f, 128f, -1.1f);
+		trInstance.localPosition = new Vector3(-264f, 128f, -1.1f);
 		// The card shrinks to zero width (the edge-on half of the flip) and the face is swapped
 		// while it is invisible.
 		iTween.ScaleTo(trInstance.gameObject, new Hashtable { { "scale", new Vector3(0f, 1f, 1f) }, { "time", 0.3f }, { "easetype", "linear" } });
@@ -333,10 +331,10 @@ public class CardGamble : MonoBehaviour
 		{
 			AudioSource.PlayClipAtPoint(successSFX, Camera.main.transform.position);
 		}
-		Vector3 winPosition = youWin.transform.localPosition;
+		Vector3 winPosition = youWin.localPosition;
 		// The label starts at y = 602 and drops by 72 to rest at y = 530.
 		winPosition.y = 602f;
-		youWin.transform.localPosition = winPosition;
+		youWin.localPosition = winPosition;
 		iTween.ScaleTo(youWin.gameObject, new Hashtable
 		{
 			{ "scale", new Vector3(1f, 1f, 1f) },
