@@ -420,8 +420,4 @@ public class CardGamble : MonoBehaviour
 		// Destroying the round ends any coroutines that are still running on it.
 		UnityEngine.Object.Destroy(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
